@@ -136,7 +136,7 @@ public static class Time {
     public static float timeScale = 1, deltaTime, unscaledDeltaTime, timeSinceLevelLoad;
 }
 
-public enum KeyCode { None, Escape }
+public enum KeyCode { Escape = 27 }
 
 public static class Input {
     public static Vector3 mousePosition;
