@@ -48,7 +48,6 @@ public class Mimimeter : MonoBehaviour {
 
         needle.localRotation = Quaternion.AngleAxis(angle, Vector3.forward);
 
-        var breakLevel = 0;
         var currentLevel = 0;
         for (var i = 0; i < levels.Length; i++) {
             var level = levels[i];
