@@ -9,7 +9,7 @@ public class JumpSpot : MonoBehaviour {
     public BoxCollider towerTop;
 
     [Header("Info")]
-    public bool occupied = default;
+    public bool occupied;
 
     public static JumpSpot Locate(Vector3 pos) {
         // Unoccupied, has the same left or right side
